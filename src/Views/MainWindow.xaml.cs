@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace MUGEN_Remove_NoBarDisplay_Patch.Views
+{
+    public partial class MainWindow : Window
+    {
+        /// <summary>
+        /// The view model is attached by the Prism view-model locator, not here.
+        /// </summary>
+        public MainWindow()
+            => InitializeComponent();
+    }
+}
