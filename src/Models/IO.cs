@@ -8,7 +8,7 @@ namespace MUGEN_Remove_NoBarDisplay_Patch.Models
         public static readonly string DefaultFilePath = @"C:\mugen-hi\Winmugen.exe";
 
         private string _filepath;
-        public string FilePath { get => _filepath; private set => _filepath = value; }
+        public string FilePath { get => _filepath; set => _filepath = value; }
 
         public void Drop(DragEventArgs e)
         {

@@ -66,9 +66,9 @@ namespace MUGEN_Remove_NoBarDisplay_Patch.Models
         /// </summary>
         public void Apply()
         {
-            // An empty FilePath falls back to IO.DefaultFilePath. Anything else, including a path
-            // that does not exist, is used as given and caught by the existence check below.
-            string filepath = "".Equals(_io.FilePath) ? IO.DefaultFilePath : _io.FilePath;
+            // An unset or empty FilePath falls back to IO.DefaultFilePath. Anything else, including
+            // a path that does not exist, is used as given and caught by the existence check below.
+            string filepath = string.IsNullOrEmpty(_io.FilePath) ? IO.DefaultFilePath : _io.FilePath;
 
             if (!File.Exists(filepath))
             {
@@ -139,9 +139,8 @@ namespace MUGEN_Remove_NoBarDisplay_Patch.Models
                 }
 
                 byte[] destAddBarDisplayRaw = new byte[1];
-                // A stream of exactly 515483 bytes passes this test, but the read below then
-                // returns 0 bytes and is reported as a patch failure.
-                if (ms.Length < 515483)
+                // The stream must hold the byte at 515483 itself, so it needs at least 515484 bytes.
+                if (ms.Length <= 515483)
                 {
                     string errorMessage = Properties.Resources.ERROR_Not_MUGEN;
                     MessageUtil.ShowErrorMessage(errorMessage, filepath);

@@ -16,9 +16,10 @@ namespace MUGEN_Remove_NoBarDisplay_Patch.ViewModels
 
         /// <summary>
         /// Seeded from the shared IO model, so a reopened main window shows the last chosen file.
+        /// Every change is written back to it, so a typed path is the one Apply uses.
         /// </summary>
         private string _filepath = _io.FilePath;
-        public string FilePath { get => _filepath; set => SetProperty(ref _filepath, value); }
+        public string FilePath { get => _filepath; set { SetProperty(ref _filepath, value); _io.FilePath = value; } }
         /// <summary>
         /// The setter does nothing because the watermark binding only reads it.
         /// </summary>
