@@ -36,20 +36,17 @@ namespace Microsoft.Xaml.Behaviors
     /// </summary>
     public class TriggerCollection : FreezableCollection<EventTrigger>
     {
-        private readonly DependencyObject? _associatedObject;
-
         public TriggerCollection()
         {
         }
 
         internal TriggerCollection(DependencyObject associatedObject)
         {
-            _associatedObject = associatedObject;
             ((INotifyCollectionChanged)this).CollectionChanged += (_, e) =>
             {
                 foreach (EventTrigger trigger in e.NewItems ?? Array.Empty<EventTrigger>())
                 {
-                    trigger.Attach(_associatedObject);
+                    trigger.Attach(associatedObject);
                 }
             };
         }
